@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class _Camery : MonoBehaviour
+{
+	public float camspeed;
+}

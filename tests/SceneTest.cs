@@ -1,0 +1,27 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+// Each test plays a scene of the example, as a player would, with PlayerPrefs in a file of its own.
+public abstract class SceneTest : IDisposable
+{
+  protected SceneTest() { PlayerPrefs.path = Path.GetTempFileName(); }
+  public void Dispose() { File.Delete(PlayerPrefs.path); }
+
+  // Runs the player's commands and returns what the game printed.
+  protected static string Do(params string[] commands)
+  {
+    TextWriter console = Console.Out;
+    StringWriter output = new StringWriter();
+    Console.SetOut(output);
+    try { foreach (string c in commands) Player.Do(c); }
+    finally { Console.SetOut(console); }
+    return output.ToString();
+  }
+
+  protected static T Get<T>(string name) { return Player.Find(name).GetComponent<T>(); }
+  protected static Transform At(string name) { return Player.Find(name).transform; }
+}
