@@ -13,6 +13,7 @@ public static class Program
   public static void Main(string[] args)
   {
     Scenes.Load(args.Length > 0 ? args[0] : "menu", args.Length > 1 ? args[1] : null);
+    Engine.Step(); // the scene starts before the player acts
     string line;
     while ((line = Console.ReadLine()) != null)
       Player.Do(line);

@@ -19,7 +19,6 @@ public static class Scenes
     else if (scene == "endless") Endless();
     else if (scene == "mover") Obj("mover", 0, 0, 0).AddComponent<MoverTest>();
     else throw new System.ArgumentException("scenes: menu, level1, endless, mover");
-    Engine.Step(); // the scene starts before the player can act
   }
 
   static GameObject Obj(string name, float x, float y, float z, Transform parent = null)

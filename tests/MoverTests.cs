@@ -6,7 +6,7 @@ public class MoverTests : SceneTest
   [Fact]
   public void UpArrowMovesForwardAndSpeedsUp_LeftArrowTurns()
   {
-    Scenes.Load("mover", null);
+    Load("mover");
     Do("key UpArrow 2", "key LeftArrow 1");
     Assert.Equal(20, Get<MoverTest>("mover").moveSpeed, 0.1);
     Assert.InRange(At("mover").position.z, 29, 31);

@@ -11,6 +11,13 @@ public abstract class SceneTest : IDisposable
   protected SceneTest() { PlayerPrefs.path = Path.GetTempFileName(); }
   public void Dispose() { File.Delete(PlayerPrefs.path); }
 
+  // Loads the scene and starts it, as the example does.
+  protected static void Load(string scene, string track = null)
+  {
+    Scenes.Load(scene, track);
+    Engine.Step();
+  }
+
   // Runs the player's commands and returns what the game printed.
   protected static string Do(params string[] commands)
   {
