@@ -102,7 +102,7 @@ public static class Scenes
     _Steuerungzig s = ball.AddComponent<_Steuerungzig>();
     s.endlessmode = endless;
     s.geschw = s.standartspeed = 3.5f;
-    s.gravity = 5;
+    s.gravity = 10;
     s.offset2 = 0.3f;
     s.kontanzgrenze = 0.5f;
     s.mycam = cam.transform;

@@ -73,13 +73,15 @@ public class EndlessTests : SceneTest
   }
 
   [Fact]
-  public void ThirtyTurnsRaiseTheSpeed()
+  public void EachThirtyTurnsRaiseTheSpeed()
   {
     Go();
-    for (int i = 0; i < 31; i++) Do("tap");
-    Do("wait 0.02");
-    Assert.Equal(3.55f, Ball.geschw, 3);
-    Assert.Equal(3.55f, Ball.standartspeed, 3);
+    At("ball").position = new Vector3(0, 50, 0); // high above, so that it doesn't fall off during the taps
+    for (int i = 0; i < 61; i++) Do("tap");
+    Do("wait 0.5");
+    Assert.Equal(3.6f, Ball.geschw, 3);
+    Assert.Equal(3.6f, Ball.standartspeed, 3);
+    Assert.Equal(61 * 7 + 2 * 10, Get<_HighScore>("camera").highscore);
   }
 
   [Fact]

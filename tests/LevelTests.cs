@@ -22,7 +22,7 @@ public class LevelTests : SceneTest
     Do("wait 0.5");
     Assert.Equal(1, Ball.direction);
     Assert.Equal("7", Get<Text>("score").text);
-    Do("tap", "wait 0.5");
+    Do("tap", "wait 0.3");
     Assert.Equal(2, Ball.direction);
     Assert.True(At("ball").position.z > 1);
     Assert.Equal("14", Get<Text>("score").text);
@@ -37,7 +37,7 @@ public class LevelTests : SceneTest
     Start("....");
     Do("wait 0.5");
     Assert.Equal(0.8f, At("ball").position.y, 3);
-    Do("tap", "wait 0.5");
+    Do("tap", "wait 0.3");
     Assert.True(At("ball").position.y < 0);
     Assert.Contains("sound fail2", Do("wait 1"));
     Assert.Equal(0.8f, At("ball").position.y, 3);
