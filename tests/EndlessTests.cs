@@ -5,7 +5,6 @@ using Xunit;
 
 public class EndlessTests : SceneTest
 {
-  static _Steuerungzig Ball { get { return Get<_Steuerungzig>("ball"); } }
   static _MapGen Gen { get { return Get<_MapGen>("generator"); } }
 
   static void Go()
@@ -69,7 +68,7 @@ public class EndlessTests : SceneTest
     Assert.Equal(1, PlayerPrefs.GetInt("diamonds"));
     Do("wait 3");
     Assert.True(diamond.gameObject.activeSelf);
-    Assert.Equal(15, Get<_HighScore>("camera").highscore);
+    Assert.Equal(15, Score.highscore);
   }
 
   [Fact]
@@ -81,7 +80,7 @@ public class EndlessTests : SceneTest
     Do("wait 0.5");
     Assert.Equal(3.6f, Ball.geschw, 3);
     Assert.Equal(3.6f, Ball.standartspeed, 3);
-    Assert.Equal(61 * 7 + 2 * 10, Get<_HighScore>("camera").highscore);
+    Assert.Equal(61 * 7 + 2 * 10, Score.highscore);
   }
 
   [Fact]

@@ -6,8 +6,6 @@ using Xunit;
 
 public class LevelTests : SceneTest
 {
-  static _Steuerungzig Ball { get { return Get<_Steuerungzig>("ball"); } }
-  static _HighScore Score { get { return Get<_HighScore>("camera"); } }
 
   static void Start(string track)
   {

@@ -30,5 +30,7 @@ public abstract class SceneTest : IDisposable
   }
 
   protected static T Get<T>(string name) { return Player.Find(name).GetComponent<T>(); }
+  protected static _Steuerungzig Ball { get { return Get<_Steuerungzig>("ball"); } }
+  protected static _HighScore Score { get { return Get<_HighScore>("camera"); } }
   protected static Transform At(string name) { return Player.Find(name).transform; }
 }
