@@ -8,15 +8,25 @@ public class MoverTest : MonoBehaviour
     public Vector3 testvector;
     public float moveSpeed = 10f;
     public float turnSpeed = 50f;
+    float startSpeed;
+
+    void Start()
+    {
+        startSpeed = moveSpeed;
+    }
 
     void Update()
     {
         if (Input.GetKey(KeyCode.UpArrow))
         {
             transform.Translate(Vector3.forward * moveSpeed * Time.deltaTime);
-            // Each frame the up arrow is held adds 5 units per second to moveSpeed, and nothing
-            // resets it, so after 2 seconds held the speed is 20 instead of 10.
+            // While the up arrow is held, moveSpeed grows by 5 units per second; on release it
+            // goes back to the set speed.
             moveSpeed = moveSpeed + (5f * Time.deltaTime);
+        }
+        else
+        {
+            moveSpeed = startSpeed;
         }
         if (Input.GetKey(KeyCode.DownArrow))
         {

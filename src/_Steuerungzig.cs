@@ -106,6 +106,7 @@ public class _Steuerungzig : MonoBehaviour {
       transform.position = startposition.position;
       direction = 0;
       hyperhyper.startgame();
+      geschw = standartspeed;
       Debug.Log("auf standart speed gestellt");
       // Lets the next elevator capture the ball again.
       elevatorCONTROL = true;
@@ -306,7 +307,7 @@ private bool elevatorCONTROL = true;
    {
 
        string namelvl = Application.loadedLevelName;
-       PlayerPrefs.GetInt(namelvl, 1);
+       PlayerPrefs.SetInt(namelvl, 1);
 
 
    }
@@ -515,7 +516,7 @@ void elevator(Transform ziel)
                     else if(hit24.transform.CompareTag("stop"))
                     {
                         if(geschw > 1)
-                    {geschw -= (geschw*2);
+                    {geschw -= (geschw/2);
                     Debug.Log("breaker");
                     return;}
                     }

@@ -278,7 +278,7 @@ public class _HighScore : MonoBehaviour
 
 	public bool buyout(int amount){
 		Debug.Log ("kaufanfrage " + amount);
-		if (diamons > amount) {
+		if (diamons >= amount) {
 			return true;
 		}
 		return false;

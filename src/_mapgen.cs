@@ -21,7 +21,9 @@ public class _MapGen : MonoBehaviour {
 	public void resetandgo(){
 		//schiebe alles weg! und producere halt neu.
 		transform.position = resetstart;
-		StartCoroutine (neuneu ());
+		if (!checkisthegeneratoron) {
+			StartCoroutine (neuneu ());
+		}
 	}
 
 	public void levelneu(){
@@ -34,8 +36,8 @@ public class _MapGen : MonoBehaviour {
 		objects[i].transform.position=transform.position;
 	}
 	IEnumerator neuneu(){
-		yield return new WaitForSeconds (3f);
 		checkisthegeneratoron = true;
+		yield return new WaitForSeconds (3f);
 		while (endlessmode) {
 			float wait = 0.285f;
 			for(int i=0;i<anzahl;i++){

@@ -115,6 +115,9 @@ public class EndlessTests : SceneTest
     Do("send generator levelneu", "wait 6");
     Vector3 p = At("generator").position;
     Assert.InRange(p.x + p.z, 2 + 20, 2 + 26); // one tile each 0.285 s, by one loop only
+    Do("send generator resetandgo", "wait 6");
+    p = At("generator").position;
+    Assert.InRange(p.x + p.z, 2 + 20, 2 + 22); // the running loop goes on from the start, no second one
     Load("endless");
     Do("send generator levelneu", "wait 3.02");
     Assert.Equal(At("generator").position, At("0").position);

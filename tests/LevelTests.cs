@@ -63,11 +63,14 @@ public class LevelTests : SceneTest
   }
 
   [Fact]
-  public void StopFlipsTheSpeedOnce()
+  public void StopBrakesTheBall_ADeathRestoresTheSpeed()
   {
     Start(".S....");
     Do("wait 1");
-    Assert.Equal(-3.5f, Ball.geschw);
+    Assert.InRange(Ball.geschw, 0.5f, 1);
+    Assert.InRange(At("ball").position.x, 1.5, 2.5);
+    Do("send ball resetBall");
+    Assert.Equal(3.5f, Ball.geschw);
   }
 
   [Fact]

@@ -45,21 +45,21 @@ public class MenuTests : SceneTest
   }
 
   [Fact]
-  public void BuyingTakesThePriceOnlyWhenThereIsMore()
+  public void BuyingTakesThePriceOnlyWhenThereIsEnough()
   {
-    PlayerPrefs.SetInt("diamonds", 150);
+    PlayerPrefs.SetInt("diamonds", 149);
     PlayerPrefs.SetInt("auswahl", 1);
     Load("menu");
     Assert.Contains("sound myerror", Do("send shop UnlockedBall"));
-    Assert.Equal(150, PlayerPrefs.GetInt("diamonds"));
-    PlayerPrefs.SetInt("diamonds", 200);
+    Assert.Equal(149, PlayerPrefs.GetInt("diamonds"));
+    PlayerPrefs.SetInt("diamonds", 150);
     Load("menu");
     Assert.Contains("sound buysound", Do("send shop UnlockedBall"));
-    Assert.Equal("50", Text("diamonds"));
+    Assert.Equal("0", Text("diamonds"));
     Assert.False(Player.Find("lock").activeSelf);
     Load("menu");
     Assert.True(Shop.gekauft[1]);
-    Assert.Equal(50, PlayerPrefs.GetInt("diamonds"));
+    Assert.Equal(0, PlayerPrefs.GetInt("diamonds"));
   }
 
   [Fact]
