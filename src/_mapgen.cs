@@ -21,9 +21,7 @@ public class _MapGen : MonoBehaviour {
 	public void resetandgo(){
 		//schiebe alles weg! und producere halt neu.
 		transform.position = resetstart;
-		if (!checkisthegeneratoron) {
-			StartCoroutine (neuneu ());
-		}
+		levelneu ();
 	}
 
 	public void levelneu(){
