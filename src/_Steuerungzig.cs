@@ -13,7 +13,7 @@ public class _Steuerungzig : MonoBehaviour {
   private int punkte;
   private int klix;
   public AudioClip[] countdown;
-  private _HighScore hyperhyper;
+  private _HighScore highscorescript;
   public Transform mycam;
   public bool boost;
   public Color mycolor;
@@ -50,8 +50,8 @@ public class _Steuerungzig : MonoBehaviour {
     // Needs an object tagged "googleads" carrying admobscript. mycam must carry _HighScore.
     admob = GameObject.FindGameObjectWithTag("googleads");
     myads = admob.GetComponent<admobscript>();
-    hyperhyper = mycam.GetComponent<_HighScore>();
-    if(hyperhyper.specialball1 == 1)
+    highscorescript = mycam.GetComponent<_HighScore>();
+    if(highscorescript.specialball1 == 1)
     {
       standartball.SetActive(false);
       specialball.SetActive(true);
@@ -87,9 +87,9 @@ public class _Steuerungzig : MonoBehaviour {
     if(endlessmode)
     {
       fail2.Play();
-      hyperhyper.scorecheck();
+      highscorescript.scorecheck();
       go = false;
-      hyperhyper.menueid = 8;
+      highscorescript.menueid = 8;
       mycam.transform.SetParent(null);
       _LEVELENDMENUE.transform.SetParent(null);
       // Places the menu relative to the death position, so this has to come before the ball is
@@ -98,14 +98,14 @@ public class _Steuerungzig : MonoBehaviour {
       transform.position = startposition.position;
       direction = 0;
       levelcompleteSHOWMETHENEWUI();
-      hyperhyper._GIVetheMENUEBESTSCOREandSCORE();
+      highscorescript._GIVetheMENUEBESTSCOREandSCORE();
     } else
     {
-      hyperhyper.scorecheck();
+      highscorescript.scorecheck();
       fail2.Play();
       transform.position = startposition.position;
       direction = 0;
-      hyperhyper.startgame();
+      highscorescript.startgame();
       geschw = standartspeed;
       Debug.Log("auf standart speed gestellt");
       // Lets the next elevator capture the ball again.
@@ -278,14 +278,14 @@ void levelcompleteSHOWMETHENEWUI()
       {
         direction = 0;
         go = false;
-        hyperhyper.scorecheck();
+        highscorescript.scorecheck();
         myads.showWerbung();
 
       } else
       {direction = 0;
       go = false;
-      hyperhyper.menueid = 7;
-      hyperhyper.unlocknewlevel();
+      highscorescript.menueid = 7;
+      highscorescript.unlocknewlevel();
       levelcompleteSHOWMETHENEWUI();
       unlockLEVELPref();
 
@@ -333,13 +333,13 @@ void collectItem(Transform ziel)
       ziel.gameObject.SetActive(false);
       StartCoroutine(enablerfordias(ziel));
       collect.Play();
-      hyperhyper.punktedazu(15);
+      highscorescript.punktedazu(15);
 
     } else
     {
       Destroy(ziel.gameObject);
       collect.Play();
-      hyperhyper.punktedazu(15);
+      highscorescript.punktedazu(15);
     }
         
       
@@ -378,7 +378,7 @@ void elevator(Transform ziel)
           geschw += 0.05f;
           standartspeed += 0.05f;
           klicks = 0;
-      hyperhyper.punktedazu(10);
+      highscorescript.punktedazu(10);
           Debug.Log("speedbost");
       }
 
@@ -395,7 +395,7 @@ void elevator(Transform ziel)
             if(hit.transform.CompareTag("collect"))
             {
           collectItem(hit.transform);
-          hyperhyper.adddiamonds();
+          highscorescript.adddiamonds();
             }
         }
 
@@ -406,7 +406,7 @@ void elevator(Transform ziel)
             if(hit.transform.CompareTag("collect"))
             {
           collectItem(hit.transform);
-          hyperhyper.adddiamonds();
+          highscorescript.adddiamonds();
             }
         }
 
@@ -417,7 +417,7 @@ void elevator(Transform ziel)
             if(hit.transform.CompareTag("collect"))
             {
           collectItem(hit.transform);
-          hyperhyper.adddiamonds();
+          highscorescript.adddiamonds();
             }
         }
 
@@ -428,7 +428,7 @@ void elevator(Transform ziel)
             if(hit.transform.CompareTag("collect"))
             {
           collectItem(hit.transform);
-          hyperhyper.adddiamonds();
+          highscorescript.adddiamonds();
             }
         }
 
@@ -577,11 +577,11 @@ void elevator(Transform ziel)
         // A tap toggles 1<->2 and 3<->4. From standstill it starts forward. Only taps in
         // directions 0, 1 and 2 score 7 points.
         if(direction == 1)
-            { direction = 2; hyperhyper.punktedazu(7); klicks++;}
+            { direction = 2; highscorescript.punktedazu(7); klicks++;}
         else if(direction == 2)
-            { direction = 1; hyperhyper.punktedazu(7); klicks++;}
+            { direction = 1; highscorescript.punktedazu(7); klicks++;}
         else if(direction == 0)
-            {direction = 1; hyperhyper.punktedazu(7);}
+            {direction = 1; highscorescript.punktedazu(7);}
         else if(direction == 3)
             direction = 4;
         else if (direction == 4)
