@@ -445,25 +445,25 @@ void elevator(Transform ziel)
             geschw -= boostspeed * Time.maximumDeltaTime;
             
         }
-        RaycastHit hit2;
+        RaycastHit deathzonehit;
 
-        if(Physics.Linecast(transform.position, transform.position - new Vector3(0, 0.5f,0), out hit2))
+        if(Physics.Linecast(transform.position, transform.position - new Vector3(0, 0.5f,0), out deathzonehit))
         {
           Debug.DrawLine(transform.position, transform.position - new Vector3(0, 0.5f,0) , Color.magenta);
 
             // Jump stays true for 0.5 s after a jump pad, so the pad can carry the ball over a
             // death zone.
-            if(hit2.transform.CompareTag("deathzone") && jump == false)
+            if(deathzonehit.transform.CompareTag("deathzone") && jump == false)
             {
                 resetBall();
             }
         }
-        RaycastHit hit24;
+        RaycastHit bodenhit;
 
-        if(Physics.Linecast(transform.position, transform.position - new Vector3(0, 2,0), out hit24))
+        if(Physics.Linecast(transform.position, transform.position - new Vector3(0, 2,0), out bodenhit))
         {
           Debug.DrawLine(transform.position, transform.position - new Vector3(0, 2,0) , Color.yellow);
-        if (hit24.transform.CompareTag("boost"))
+        if (bodenhit.transform.CompareTag("boost"))
         {
               boost = true;
               if(!boosterfx.isPlaying)
@@ -472,22 +472,22 @@ void elevator(Transform ziel)
         else
         {
           boost = false;
-          if (hit24.transform.CompareTag("auto"))
+          if (bodenhit.transform.CompareTag("auto"))
           {
             // Skips the tile the generator moved last. Without this, the tile under the ball would
             // be repositioned again every frame. Auto tiles need generatorbenutzen, because
             // mapgenerator is assigned only then.
-            if(mapgenerator.lastcube == hit24.transform.name)
+            if(mapgenerator.lastcube == bodenhit.transform.name)
             {
          
         }
             else
             {
 
-              mapgenerator.neuposiotinieren(hit24.transform.gameObject);
+              mapgenerator.neuposiotinieren(bodenhit.transform.gameObject);
             }
           }
-          else if(hit24.transform.CompareTag("halt"))
+          else if(bodenhit.transform.CompareTag("halt"))
           {
                         // The changer latch turns the ball only once per halt tile. Otherwise it
                         // would flip back and forth every frame while resting on it. The latch
@@ -506,21 +506,21 @@ void elevator(Transform ziel)
 
                   // finishbool is never reset, so finishlvl runs at most once for the life of this
                   // component.
-                  if(hit24.transform.CompareTag("Finish") && !finishbool)
+                  if(bodenhit.transform.CompareTag("Finish") && !finishbool)
                   {
                     finishlvl();
                     finishbool = true;
                     
                     
                   }
-                    else if(hit24.transform.CompareTag("stop"))
+                    else if(bodenhit.transform.CompareTag("stop"))
                     {
                         if(geschw > 1)
                     {geschw -= (geschw/2);
                     Debug.Log("breaker");
                     return;}
                     }
-                    else if (hit24.transform.CompareTag("jumppad-vorne"))
+                    else if (bodenhit.transform.CompareTag("jumppad-vorne"))
                     {
                         
                         jumppad(1);
@@ -528,11 +528,11 @@ void elevator(Transform ziel)
                         Debug.Log("vorne");
                         
                     }
-                    else if (hit24.transform.CompareTag("jumppad-links"))
+                    else if (bodenhit.transform.CompareTag("jumppad-links"))
                     {
                         jumppad(2);
                         Debug.Log("links");
-                    } else if (hit24.transform.CompareTag("teleport"))
+                    } else if (bodenhit.transform.CompareTag("teleport"))
                     {
                         teleporterpad();
                     }
@@ -544,7 +544,7 @@ void elevator(Transform ziel)
         // Counts as grounded when the 2-unit down ray hits within kontanzgrenze. The ball then
         // sits offset2 above the hit point, unless it is mid-jump. A miss or a longer hit lets
         // gravity pull it down.
-        if(hit24.distance > kontanzgrenze)
+        if(bodenhit.distance > kontanzgrenze)
         {
            
             bodenkontakt = false;
@@ -554,7 +554,7 @@ void elevator(Transform ziel)
             bodenkontakt = true;
             if(jump == false && bodenkontakt == true)
             {
-            transform.position = new Vector3(transform.position.x, hit24.point.y +offset2 , transform.position.z);
+            transform.position = new Vector3(transform.position.x, bodenhit.point.y +offset2 , transform.position.z);
             }
         }
         } else
