@@ -306,8 +306,7 @@ private bool elevatorCONTROL = true;
  public void unlockLEVELPref()
    {
 
-       string namelvl = Application.loadedLevelName;
-       PlayerPrefs.SetInt(namelvl, 1);
+       PlayerPrefs.SetInt(Application.loadedLevelName, 1);
 
 
    }
