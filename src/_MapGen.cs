@@ -26,14 +26,14 @@ public class _MapGen : MonoBehaviour {
 
 	public void levelneu(){
 		if (!checkisthegeneratoron) {
-			StartCoroutine (neuneu ());
+			StartCoroutine (streckeneulegen ());
 		}
 	}
 	void derletzte(int i){
 		transform.position+=new Vector3(1f,0f,0f);
 		objects[i].transform.position=transform.position;
 	}
-	IEnumerator neuneu(){
+	IEnumerator streckeneulegen(){
 		checkisthegeneratoron = true;
 		yield return new WaitForSeconds (3f);
 		while (endlessmode) {
@@ -91,7 +91,7 @@ public class _MapGen : MonoBehaviour {
 		StartCoroutine (neuposicube (cube));
 	}
 	// Erzeuge kreis 1 aufbau
-	IEnumerator test(){
+	IEnumerator streckeerzeugen(){
 		for (int i=0; i<anzahl; i++) {
 			if(i==(anzahl-1)){
 				transform.position+=new Vector3(1f,0f,0f);
@@ -148,7 +148,7 @@ public class _MapGen : MonoBehaviour {
  //Optimirung !! keine listen mehr , destroy on load etc!
 	void Start () {
 		objects=new Transform[anzahl];
-		StartCoroutine (test ());
+		StartCoroutine (streckeerzeugen ());
 	}
 
 	void Update () {
