@@ -223,8 +223,8 @@ public class _HighScore : MonoBehaviour
 				if(temp.Length<2){
 					continue;
 				}
-				int con = i+1;
-				highscorelist.Add(new _listclass (con +" .  "+ temp[0],temp[1] ));
+				int platz = i+1;
+				highscorelist.Add(new _listclass (platz +" .  "+ temp[0],temp[1] ));
 				_newmenuescore._ScoreaddScoreEntry(temp[0],temp[1]);
 			}
 		}
