@@ -177,18 +177,18 @@ public class _Steuerungzig : MonoBehaviour {
   /// </summary>
   private int directchange()       // changet die richtung nach einer Kurve
   {
-    int directer = 0;
+    int gegenrichtung = 0;
       
       if(direction == 1)
-      directer = 3;
+      gegenrichtung = 3;
       else if(direction == 2)
-      directer = 4;
+      gegenrichtung = 4;
       else if(direction ==4)
-      directer = 2;
+      gegenrichtung = 2;
       else if (direction ==3)
-      directer = 1;
+      gegenrichtung = 1;
 
-    return directer;
+    return gegenrichtung;
   }
 
   void directionchange()       // changet die richtung nach einer Kurve
