@@ -145,22 +145,22 @@ PlayerPrefs.SetInt ("Ball" + 0, 1);
 	/// </summary>
 	public void lastball()
 	{
-		int elevatorstages = stages.Length - 1;
+		int letztestage = stages.Length - 1;
 		elevatorstage -= 1;
 
 		if (elevatorstage < 0)
 		{
-			elevatorstage = elevatorstages;
+			elevatorstage = letztestage;
 		}
 	}
 
 	public void nextball()
 	{
-		int elevatorstages = stages.Length - 1;
+		int letztestage = stages.Length - 1;
 
 
 		// Wraps from the last stage to 0; with eight stages, stage 7 goes to 0.
-		if (elevatorstage>= elevatorstages)
+		if (elevatorstage>= letztestage)
 		{
 			elevatorstage = 0;
 		}else
